@@ -95,6 +95,21 @@ using System.Xml;
 			UpdateOnScreenChanged();
 			CheckLanguage();
 		}
+		
+		void UpdateOnScreenChanged()
+		{
+			newfblogoLeft = fblogoLeft * reasonScr;
+			newfblogoTop = fblogoTop * reasonScr;
+			newfblogoWidth = fblogoWidth * reasonScr;
+			newfblogoHeight = fblogoHeight * reasonScr;
+			fblogoRect = new Rect(newfblogoLeft, newfblogoTop, newfblogoWidth, newfblogoHeight);
+			
+			newbtnLeft = btnLeft * reasonScr;
+			newbtnTop = btnTop * reasonScr;
+			newbtnWidth = btnWidth * reasonScr;
+			newbtnHeight = btnHeight * reasonScr;
+			btnRect = new Rect(newbtnLeft, newbtnTop, newbtnWidth, newbtnHeight);
+		}
 		#endregion
 		
 		#region ::::::::::::::::: GUI :::::::::::::::::

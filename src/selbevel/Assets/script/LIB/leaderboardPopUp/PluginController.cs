@@ -1,0 +1,4 @@
+public class PluginController 
+{
+	public static bool FACEBOOK_PLUGIN_ACTIVATED = true;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Score_GUILabels : MonoBehaviour 
+{
+	public GUIStyle btnStyle;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SubmitScore_PopUp : MonoBehaviour 
+{
+	public bool facebookCancel_Counter;
+}
