@@ -95,7 +95,8 @@ public static class Host
 				Player.Frame(1 / 60f);
 				break;
 			case "set":
-				Set(w[1], w[2], w.Skip(3).ToArray());
+				int n = Enumerable.Range(1, w.Length - 3).FirstOrDefault(k => GameObject.Find(string.Join(" ", w, 1, k)) != null, 1);
+				Set(string.Join(" ", w, 1, n), w[n + 1], w.Skip(n + 2).ToArray());
 				break;
 			default:
 				throw new ArgumentException("unknown command");

@@ -69,7 +69,10 @@ namespace UnityEngine
 			get
 			{
 				foreach (GameObject o in Player.objects)
-					if (o.GetComponent(typeof(Camera)) != null) return (Camera)o.GetComponent(typeof(Camera));
+				{
+					Camera camera = o.GetComponent(typeof(Camera)) as Camera;
+					if (camera != null) return camera;
+				}
 				return null;
 			}
 		}
