@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Xml;
 
-	public partial class SubmitScoreBtn_Facebook : MonoBehaviour 
+	public class SubmitScoreBtn_Facebook : MonoBehaviour 
 	{	
 		//:::::::::::::: GENERAL :::::::::::::://
 		public GUIStyle btnStyle;
