@@ -190,7 +190,7 @@ using System.Xml;
 		void ActualiceData()
 		{
 			infoNode = SelbevelLanguages.lang_current.SelectSingleNode(xmlTree);
-			btnFacebook = infoNode.InnerText.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			btnFacebook = infoNode.InnerText;
 		}
 		
 		#endregion
